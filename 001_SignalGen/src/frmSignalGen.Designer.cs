@@ -166,6 +166,7 @@ namespace SignalGen
             this.trbCoarse.Size = new System.Drawing.Size(357, 45);
             this.trbCoarse.TabIndex = 12;
             this.trbCoarse.TickFrequency = 256;
+            this.trbCoarse.Value = 1296;
             this.trbCoarse.Scroll += new System.EventHandler(this.trbCoarse_Scroll);
             // 
             // label4
@@ -185,6 +186,7 @@ namespace SignalGen
             this.trbFine.Size = new System.Drawing.Size(357, 45);
             this.trbFine.TabIndex = 14;
             this.trbFine.TickFrequency = 1000;
+            this.trbFine.Value = 16385;
             this.trbFine.Scroll += new System.EventHandler(this.trbFine_Scroll);
             // 
             // label5

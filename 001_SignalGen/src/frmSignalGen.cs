@@ -190,10 +190,10 @@ namespace SignalGen
 
             // Same layout as SetFreq: bytes 0 and 1 are the fine value, 2 and 3 the coarse value,
             // both low byte first.
-            packet.Data[0] = 0x01;
-            packet.Data[1] = 0x40;
-            packet.Data[2] = 0x10;
-            packet.Data[3] = 0x05;
+            packet.Data[0] = (byte)(trbFine.Value % 256);
+            packet.Data[1] = (byte)(trbFine.Value / 256);
+            packet.Data[2] = (byte)(trbCoarse.Value % 256);
+            packet.Data[3] = (byte)(trbCoarse.Value / 256);
             packet.Data[4] = 0;
             packet.Data[5] = 0;
             packet.Data[6] = 0;

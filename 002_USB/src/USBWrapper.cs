@@ -41,9 +41,9 @@ namespace USB
 		public short Open(int instance, string vid_pid, string outpipe, string inpipe, bool multithread)
 		{
 			short status = 0;
-			byte []vid_pid_ar = System.Text.Encoding.ASCII.GetBytes(vid_pid);
-			byte []outpipe_ar = System.Text.Encoding.ASCII.GetBytes(outpipe);
-			byte []inpipe_ar = System.Text.Encoding.ASCII.GetBytes(inpipe);
+			byte []vid_pid_ar = System.Text.Encoding.ASCII.GetBytes(vid_pid + "\0");
+			byte []outpipe_ar = System.Text.Encoding.ASCII.GetBytes(outpipe + "\0");
+			byte []inpipe_ar = System.Text.Encoding.ASCII.GetBytes(inpipe + "\0");
 
 			unsafe
 			{

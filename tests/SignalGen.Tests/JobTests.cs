@@ -132,9 +132,14 @@ namespace SignalGen.Tests
         public void FreqSliderSendsFrequencyAndShowsIt()
         {
             ShowStarted();
+            Drag("trbFine", 0);
             Drag("trbCoarse", 1);
-            Assert.Equal(new[] { "05 07 00 00 01 00 00 00 00" }, log.Sent);
+            Assert.Equal("05 07 00 00 01 00 00 00 00", log.Sent.Last());
             Assert.Equal("Freq: 381.4697265625", Find<Label>("label5").Text);
+
+            // Start Gen, which choosing a waveform also sends, keeps the sliders' frequency.
+            Find<Button>("btnStartGen").PerformClick();
+            Assert.Equal("05 07 00 00 01 00 00 00 00", log.Sent.Last());
         }
 
         [Fact]
