@@ -134,12 +134,13 @@ namespace SignalGen.Tests
             ShowStarted();
             Drag("trbFine", 0);
             Drag("trbCoarse", 1);
-            Assert.Equal("05 07 00 00 01 00 00 00 00", log.Sent.Last());
+            Assert.Equal(new[] { "05 07 00 00 10 05 00 00 00", "05 07 00 00 01 00 00 00 00" }, log.Sent);
             Assert.Equal("Freq: 381.4697265625", Find<Label>("label5").Text);
 
             // Start Gen, which choosing a waveform also sends, keeps the sliders' frequency.
+            log.Sent.Clear();
             Find<Button>("btnStartGen").PerformClick();
-            Assert.Equal("05 07 00 00 01 00 00 00 00", log.Sent.Last());
+            Assert.Equal(new[] { "05 07 00 00 01 00 00 00 00" }, log.Sent);
         }
 
         [Fact]
