@@ -18,7 +18,7 @@ namespace SignalGen.Tests
     /// Each test shows a real frmSignalGen over the loopback driver stand-in and reads the packets
     /// it sends from the program's own Debug lines ("Sent ...: hex").
     /// </summary>
-    public class JobTests : IDisposable
+    public class frmSignalGenTests : IDisposable
     {
         class PacketLog : TraceListener
         {
@@ -35,7 +35,7 @@ namespace SignalGen.Tests
         readonly PacketLog log = new PacketLog();
         readonly frmSignalGen form = new frmSignalGen();
 
-        public JobTests()
+        public frmSignalGenTests()
         {
             Debug.Listeners.Add(log);
         }
