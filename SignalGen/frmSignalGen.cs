@@ -277,12 +277,12 @@ namespace SignalGen
 
             // BitConverter is little-endian here, so [0] is the low byte. Only the low two bytes
             // of each value are sent, which covers both slider ranges.
-            byte[] buf32 = BitConverter.GetBytes(trbCoarse.Value);
-            byte[] bufCntStart = BitConverter.GetBytes(trbFine.Value);
-            packet.Data[0] = bufCntStart[0];
-            packet.Data[1] = bufCntStart[1];
-            packet.Data[2] = buf32[0];
-            packet.Data[3] = buf32[1];
+            byte[] coarseBytes = BitConverter.GetBytes(trbCoarse.Value);
+            byte[] fineBytes = BitConverter.GetBytes(trbFine.Value);
+            packet.Data[0] = fineBytes[0];
+            packet.Data[1] = fineBytes[1];
+            packet.Data[2] = coarseBytes[0];
+            packet.Data[3] = coarseBytes[1];
             // Combines coarse as the upper 16 bits with fine as the lower 16. At most 8192 * 65536
             // + 65535, which still fits in an int.
             int cs = trbCoarse.Value * 0x10000 + trbFine.Value;
